@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class TruckSwitchManager : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so the vehicle chosen on the selection screen survives the loads into the level.
+    /// </summary>
+    public static int SELECTED_TRUCK = 0;
+    public GameObject[] trucks;
+
+    void Awake()
+    {
+        switchTrucks(SELECTED_TRUCK);
+    }
+
+    /// <summary>
+    /// Only the chosen truck is switched on, so it is the one driven.
+    /// </summary>
+    void switchTrucks(int number)
+    {
+        for (int a = 0; a < trucks.Length; a++)
+        {
+            if (number == a)
+            {
+                trucks[a].SetActive(true);
+            }
+            else
+            {
+                trucks[a].SetActive(false);
+            }
+        }
+    }
+}
