@@ -43,7 +43,7 @@ void Start()
     IEnumerator load()
     {
        
-        asyncOper = Application.LoadLevelAsync("mainOff");
+        asyncOper = Application.LoadLevelAsync(LevelName);
         asyncOper.allowSceneActivation = false;
         yield return asyncOper;
 
