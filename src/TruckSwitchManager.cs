@@ -8,26 +8,14 @@ public class TruckSwitchManager : MonoBehaviour
     public static int SELECTED_TRUCK = 0;
     public GameObject[] trucks;
 
-    void Awake()
-    {
-        switchTrucks(SELECTED_TRUCK);
-    }
-
     /// <summary>
     /// Only the chosen truck is switched on, so it is the one driven.
     /// </summary>
-    void switchTrucks(int number)
+    void Awake()
     {
         for (int a = 0; a < trucks.Length; a++)
         {
-            if (number == a)
-            {
-                trucks[a].SetActive(true);
-            }
-            else
-            {
-                trucks[a].SetActive(false);
-            }
+            trucks[a].SetActive(a == SELECTED_TRUCK);
         }
     }
 }
