@@ -72,9 +72,8 @@ void Start()
         if(asyncOper.progress > 0.8f)
         {
             AlmostReady();
+            ActivateScene();
         }
-        
-             ActivateScene();
         
     }
 

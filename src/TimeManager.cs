@@ -48,9 +48,10 @@ public class TimeManager : MonoBehaviour
         if (!isTimerPaused)
         {
             maxTime -= Time.deltaTime;
-            timeText.text = timeFormater(maxTime);
-            // isCalledOnce makes timesUpNow fire only once; maxTime keeps falling below zero
-            // afterwards.
+            if (!isCalledOnce)
+                timeText.text = timeFormater(maxTime);
+            // isCalledOnce makes timesUpNow fire only once and keeps "Time's UP" shown; maxTime
+            // keeps falling below zero afterwards.
             if (maxTime <= 0 && !isCalledOnce)
             {
                 mGameManager.timesUpNow();

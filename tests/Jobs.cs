@@ -114,7 +114,7 @@ public class Jobs : Session
         Assert.Contains("TimeText text \"Time's UP\"", screen);
         Assert.Contains("TimesUp", screen);
         Assert.Equal(0.1f, Time.timeScale);
-        Type("wait 30");
+        Assert.Contains("TimeText text \"Time's UP\"", Type("wait 30"));
         Assert.True(TimeManager.maxTime < -2);
         Assert.Equal(1, Printed("[ad] ShowLevelFailedAd"));
     }
