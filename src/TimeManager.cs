@@ -49,7 +49,9 @@ public class TimeManager : MonoBehaviour
         {
             maxTime -= Time.deltaTime;
             if (!isCalledOnce)
+            {
                 timeText.text = timeFormater(maxTime);
+            }
             // isCalledOnce makes timesUpNow fire only once and keeps "Time's UP" shown; maxTime
             // keeps falling below zero afterwards.
             if (maxTime <= 0 && !isCalledOnce)
