@@ -390,7 +390,7 @@ public class GameManager : MonoBehaviour
     public void backToMain()
     {
         isBannerCalled = 0;
-        Application.LoadLevel(("startMenu"));
+        Application.LoadLevel("startMenu");
         Kaizen.Ads.ShowBackToMainAd();
     }
 

@@ -87,7 +87,7 @@ public class LevelLockManager : MonoBehaviour
     }
     public void backToMain()
     {
-        Application.LoadLevel(("startMenu"));
+        Application.LoadLevel("startMenu");
     }
 
     void gettingStarValues()

@@ -88,7 +88,7 @@ public class LevelLockManagerOff : MonoBehaviour
     }
     public void backToMain()
     {
-        Application.LoadLevel(("startMenu"));
+        Application.LoadLevel("startMenu");
     }
 
     void gettingStarValues()
