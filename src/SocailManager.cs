@@ -36,9 +36,7 @@ public class SocailManager : MonoBehaviour
     /// </summary>
     public void getUserName()
     {
-        string Name = string.Empty;
-
-        PlayerPrefs.SetString("playerName", Name);
+        PlayerPrefs.SetString("playerName", string.Empty);
 
     }
     public void quitGame()

@@ -16,8 +16,6 @@ public class TimeManager : MonoBehaviour
     public GameManager mGameManager;
     public Text timeText;
 
-    string str;
-
 
     void Awake()
     {
@@ -93,8 +91,7 @@ public class TimeManager : MonoBehaviour
     {
         TimeSpan t = TimeSpan.FromSeconds(time);
         // Hours:minutes:seconds, e.g. 95.7 s shows "00:01:35".
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
     }
 
 }
