@@ -104,14 +104,13 @@ public class SelectionManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Wraps from 3 to 0: -1 then one increment.
+    /// Wraps from 3 to 0.
     /// </summary>
     public void moveRight()
     {
         if (index >= 3)
         {
-            index = -1;
-            index++;
+            index = 0;
         }
         else
         {
